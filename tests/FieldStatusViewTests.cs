@@ -92,11 +92,12 @@ public class FieldStatusViewTests
 		string param=Param("<Field name=\"标注信息\" value=\"按身份证填写\"/>");
 		FieldStatusView off=new FieldStatusView();
 		ClassDefine.IComponent component=off;
+		string caption=Item(off,"bzxx").Caption;
 		component.SetPropertyValue("SfxsBz","否");
 		component.Invoke("fieldView",param);
 		Assert.Equal(BarItemVisibility.Never,Item(off,"barSubItem1").Visibility);
 		Assert.Equal(BarItemVisibility.Never,Item(off,"bzxx").Visibility);
-		Assert.Equal("",Item(off,"bzxx").Caption);
+		Assert.Equal(caption,Item(off,"bzxx").Caption);
 
 		FieldStatusView on=new FieldStatusView();
 		component=on;
