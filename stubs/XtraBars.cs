@@ -163,8 +163,8 @@ namespace DevExpress.XtraBars
 	}
 
 	/// <summary>
-	/// Draws, left to right in link order, the captions of the shown items linked to the bars
-	/// docked here; an item is shown while it is in the manager and its Visibility is Always.
+	/// Docked at the top, draws left to right in link order the captions of the shown items
+	/// linked to the bars (BarDockStyle has only Top); an item is shown while it is in the manager and its Visibility is Always.
 	/// </summary>
 	public class BarDockControl : Control
 	{
@@ -178,7 +178,6 @@ namespace DevExpress.XtraBars
 			int left=4;
 			foreach (Bar bar in Manager.Bars)
 			{
-				if (bar.DockStyle!=BarDockStyle.Top){continue;}
 				foreach (LinkPersistInfo link in bar.ItemLinks)
 				{
 					BarItem item=link.Item;
