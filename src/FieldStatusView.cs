@@ -368,22 +368,19 @@ namespace StatusView
 				if (fieldXML==null || fieldXML.Trim().ToLower()==""){clearState();return ;}
 				XmlDocument doc=new XmlDocument();//创建xml处理对象                                
 				doc.LoadXml(fieldXML);//加载xml数据
-				// An empty root element clears every item and link from the bar manager, not just
-				// the captions, so later calls find nothing to fill; this differs from the null or
-				// blank cases, which only blank the values.
-				if(doc.ChildNodes[0].HasChildNodes==false)
+				// An empty root element blanks the values, as the null or blank cases do.
+				if(doc.DocumentElement.HasChildNodes==false)
 				 {
-					barManager2.Items.Clear();
-					bar2.ItemLinks.Clear();
+					clearState();
 					return;
 				}
 				//===========================
 				//开始分析xml数据，并赋值
 				string key=null;
 				string value=null;
-				for(int i=0;i<doc.ChildNodes[0].ChildNodes.Count;i++)
+				for(int i=0;i<doc.DocumentElement.ChildNodes.Count;i++)
 				{
-					XmlNode n1=doc.ChildNodes[0].ChildNodes[i];
+					XmlNode n1=doc.DocumentElement.ChildNodes[i];
 					// Each child must carry both "name" and "value" attributes; a missing one
 					// throws here, the outer catch swallows it, and the remaining children are
 					// skipped while earlier ones stay shown.

@@ -82,8 +82,11 @@ public class FieldStatusViewTests
 		Assert.Equal("5",Item(view,"nonceNote").Caption);
 
 		view.Invoke("fieldView",Param(""));
-		Assert.Empty(((BarManager)Field(view,"barManager2")).Items);
-		Assert.Empty(((Bar)Field(view,"bar2")).ItemLinks);
+		Assert.Equal("",Item(view,"nonceNote").Caption);
+
+		view.Invoke("fieldView","<Param><FieldXML><![CDATA[<?xml version=\"1.0\"?><Fields><Field name=\"当前记录\" value=\"7\"/></Fields>]]></FieldXML></Param>");
+		Assert.Equal("7",Item(view,"nonceNote").Caption);
+		Assert.Contains(Item(view,"nonceNote"),((BarManager)Field(view,"barManager2")).Items);
 	}
 
 	[Fact]
