@@ -12,7 +12,7 @@ namespace DevExpress.XtraBars
 	public enum BarItemVisibility { Always, Never }
 
 	/// <summary>
-	/// A list that tells its owner of every item added and of being cleared (then with null).
+	/// A list that tells its owner of every item added.
 	/// </summary>
 	public class ChangeList<T> : Collection<T> where T : class
 	{
@@ -29,11 +29,6 @@ namespace DevExpress.XtraBars
 		{
 			base.InsertItem(index,item);
 			changed(item);
-		}
-		protected override void ClearItems()
-		{
-			base.ClearItems();
-			changed(null);
 		}
 	}
 
@@ -70,8 +65,8 @@ namespace DevExpress.XtraBars
 		public BarManager(IContainer container)
 		{
 			container.Add(this);
-			Bars=new ChangeList<Bar>(bar => { if (bar!=null){bar.Manager=this;} Redraw(); });
-			Items=new ChangeList<BarItem>(item => { if (item!=null){item.Manager=this;} Redraw(); });
+			Bars=new ChangeList<Bar>(bar => { bar.Manager=this; Redraw(); });
+			Items=new ChangeList<BarItem>(item => { item.Manager=this; Redraw(); });
 		}
 		public ChangeList<Bar> Bars { get; }
 		public List<BarDockControl> DockControls { get; } = new List<BarDockControl>();
@@ -118,10 +113,6 @@ namespace DevExpress.XtraBars
 		public int DockRow { get; set; }
 		public BarDockStyle DockStyle { get; set; }
 		public ChangeList<LinkPersistInfo> LinksPersistInfo { get; }
-		/// <summary>
-		/// The bar's links: one list with LinksPersistInfo.
-		/// </summary>
-		public ChangeList<LinkPersistInfo> ItemLinks { get { return LinksPersistInfo; } }
 		public BarOptions OptionsBar { get; } = new BarOptions();
 		public string Text { get; set; }
 	}
@@ -164,7 +155,7 @@ namespace DevExpress.XtraBars
 
 	/// <summary>
 	/// Docked at the top, draws left to right in link order the captions of the shown items
-	/// linked to the bars (BarDockStyle has only Top); an item is shown while it is in the manager and its Visibility is Always.
+	/// linked to the bars (BarDockStyle has only Top); an item is shown while its Visibility is Always.
 	/// </summary>
 	public class BarDockControl : Control
 	{
@@ -178,10 +169,10 @@ namespace DevExpress.XtraBars
 			int left=4;
 			foreach (Bar bar in Manager.Bars)
 			{
-				foreach (LinkPersistInfo link in bar.ItemLinks)
+				foreach (LinkPersistInfo link in bar.LinksPersistInfo)
 				{
 					BarItem item=link.Item;
-					if (!Manager.Items.Contains(item) || item.Visibility!=BarItemVisibility.Always){continue;}
+					if (item.Visibility!=BarItemVisibility.Always){continue;}
 					TextRenderer.DrawText(e.Graphics,item.Caption,Font,new Point(left,4),ForeColor);
 					left+=TextRenderer.MeasureText(item.Caption,Font).Width+4;
 				}
