@@ -334,7 +334,7 @@ namespace StatusView
 		//取得视图高度
 		private int myheight=18;
 		#endregion
-		#region 公用方法ff
+		#region 公用方法
 		/// <summary>
 		/// 设置状态视图
 		/// </summary>
