@@ -380,12 +380,12 @@ namespace StatusView
 				string value=null;
 				for(int i=0;i<doc.DocumentElement.ChildNodes.Count;i++)
 				{
-					XmlNode n1=doc.DocumentElement.ChildNodes[i];
+					XmlNode node=doc.DocumentElement.ChildNodes[i];
 					// Each child must carry both "name" and "value" attributes; a missing one
 					// throws here, the outer catch swallows it, and the remaining children are
 					// skipped while earlier ones stay shown.
-					key=n1.Attributes["name"].Value;	
-					value=n1.Attributes["value"].Value;	
+					key=node.Attributes["name"].Value;	
+					value=node.Attributes["value"].Value;	
 					SendToShow(key,value);
 				}
 			}
