@@ -328,7 +328,7 @@ namespace StatusView
 
 		#region 代码编辑区
 		//状态栏句柄
-		private int hand=-1;
+		private int handle=-1;
 		//是否显示注释
 		private bool sfxsBz=false;
 		//取得视图高度
@@ -588,7 +588,7 @@ namespace StatusView
 		/// <returns></returns>
 		public int GetHandle()
 		{
-			return hand;
+			return handle;
 		}
 		/// <summary>
 		/// 获取视图名
@@ -618,7 +618,7 @@ namespace StatusView
 		/// <param name="Handle"></param>
 		public void SetHandle(int Handle)
 		{
-			hand=Handle;
+			handle=Handle;
 		}
 		#endregion
 
